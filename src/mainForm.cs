@@ -57,7 +57,7 @@ namespace PocketBar {
         /// <summary>
         /// Folder of the executable. config.xml, Skins and albumArt are all resolved under it.
         /// </summary>
-        private string appDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private string appDir = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
         public mainForm() {
             InitializeComponent();
@@ -115,7 +115,7 @@ namespace PocketBar {
             try {
                 // A missing or unreadable file, or a non-numeric port, lands in the empty catch
                 // and leaves the designer values in the fields.
-                config = Config.PocketBar.deserialize(appDir + "\\config.xml");
+                config = Config.PocketBar.deserialize(appDir + "/config.xml");
                 serverIP.Text = config.ip;
                 serverPort.Value = int.Parse(config.port);
             } catch {
@@ -129,12 +129,12 @@ namespace PocketBar {
                 config.version = "1.0";
                 config.ip = "";
                 config.port = "3333";
-                if(Directory.Exists(appDir + "\\Skins")) {
-                    string[] skins = Directory.GetDirectories(appDir + "\\Skins");
+                if(Directory.Exists(appDir + "/Skins")) {
+                    string[] skins = Directory.GetDirectories(appDir + "/Skins");
                     if(skins.Length > 0) {
-                        // The skin name is the folder name after the last backslash, so
-                        // "...\Skins\Dark" gives "Dark".
-                        config.skin = skins[0].Substring(skins[0].LastIndexOf('\\') + 1);
+                        // The skin name is the folder name itself, so
+                        // ".../Skins/Dark" gives "Dark".
+                        config.skin = Path.GetFileName(skins[0]);
                         message("Active skin: " + config.skin);
                     } else {
                         warning("No skins found!");
@@ -149,14 +149,14 @@ namespace PocketBar {
                 serverIP.Text = config.ip;
                 serverPort.Value = int.Parse(config.port);
             } else {
-                if (!Directory.Exists(appDir + "\\Skins")) {
+                if (!Directory.Exists(appDir + "/Skins")) {
                     warning("\"Skins\" subdirectory not found!");
                     Application.Exit();
-                } else if (!Directory.Exists(appDir + "\\Skins\\" + config.skin)) {
+                } else if (!Directory.Exists(appDir + "/Skins/" + config.skin)) {
                     warning("Selected skin not found!");
-                    string[] skins = Directory.GetDirectories(appDir + "\\Skins");
+                    string[] skins = Directory.GetDirectories(appDir + "/Skins");
                     if (skins.Length > 0) {
-                        config.skin = skins[0].Substring(skins[0].LastIndexOf('\\') + 1);
+                        config.skin = Path.GetFileName(skins[0]);
                         message("Active skin: " + config.skin);
                     } else {
                         warning("No skins found!");
@@ -164,13 +164,13 @@ namespace PocketBar {
                     }
                 }
             }
-            config.serialize(appDir + "\\config.xml");
+            config.serialize(appDir + "/config.xml");
 
             showServerPanel();
 
             try {
-                // A skin is described by Skins\<name>\<name>.xml.
-                skin = Skin.deserialize(appDir + "\\Skins\\" + config.skin + "\\" + config.skin + ".xml");
+                // A skin is described by Skins/<name>/<name>.xml.
+                skin = Skin.deserialize(appDir + "/Skins/" + config.skin + "/" + config.skin + ".xml");
 
                 if (skin.version.Substring(0, 2) == "1.") {
 
@@ -289,25 +289,25 @@ namespace PocketBar {
                     // On VGA, "_vga" is inserted before each image's extension, so "play.png"
                     // becomes "play_vga.png".
                     if (vga == false) {
-                        background.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.image);
+                        background.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.image);
                         background.BackColor = Color.FromArgb(skin.playing.background.red, skin.playing.background.green, skin.playing.background.blue);
-                        logo.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.logoPlaying);
-                        logoDark.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.logoPaused);
-                        prevButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.prev);
-                        stopButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.stop);
-                        pauseButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.pause);
-                        playButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.play);
-                        nextButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + skin.playing.next);
+                        logo.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.logoPlaying);
+                        logoDark.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.logoPaused);
+                        prevButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.prev);
+                        stopButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.stop);
+                        pauseButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.pause);
+                        playButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.play);
+                        nextButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + skin.playing.next);
                     } else {
-                        background.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.image) + "_vga" + Path.GetExtension(skin.playing.image));
+                        background.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.image) + "_vga" + Path.GetExtension(skin.playing.image));
                         background.BackColor = Color.FromArgb(skin.playing.background.red, skin.playing.background.green, skin.playing.background.blue);
-                        logo.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.logoPlaying) + "_vga" + Path.GetExtension(skin.playing.logoPlaying));
-                        logoDark.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.logoPaused) + "_vga" + Path.GetExtension(skin.playing.logoPaused));
-                        prevButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.prev) + "_vga" + Path.GetExtension(skin.playing.prev));
-                        stopButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.stop) + "_vga" + Path.GetExtension(skin.playing.stop));
-                        pauseButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.pause) + "_vga" + Path.GetExtension(skin.playing.pause));
-                        playButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.play) + "_vga" + Path.GetExtension(skin.playing.play));
-                        nextButton.Image = new Bitmap(appDir + "\\Skins\\" + config.skin + "\\" + Path.GetFileNameWithoutExtension(skin.playing.next) + "_vga" + Path.GetExtension(skin.playing.next));
+                        logo.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.logoPlaying) + "_vga" + Path.GetExtension(skin.playing.logoPlaying));
+                        logoDark.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.logoPaused) + "_vga" + Path.GetExtension(skin.playing.logoPaused));
+                        prevButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.prev) + "_vga" + Path.GetExtension(skin.playing.prev));
+                        stopButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.stop) + "_vga" + Path.GetExtension(skin.playing.stop));
+                        pauseButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.pause) + "_vga" + Path.GetExtension(skin.playing.pause));
+                        playButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.play) + "_vga" + Path.GetExtension(skin.playing.play));
+                        nextButton.Image = new Bitmap(appDir + "/Skins/" + config.skin + "/" + Path.GetFileNameWithoutExtension(skin.playing.next) + "_vga" + Path.GetExtension(skin.playing.next));
                     }
 
                 } else {
@@ -316,13 +316,13 @@ namespace PocketBar {
                 }
             } catch {
                 warning("There was a problem loading the selected skin.");
-                if(!Directory.Exists(appDir + "\\Skins")) {
+                if(!Directory.Exists(appDir + "/Skins")) {
                     warning("\"Skins\" subdirectory not found!");
                     Application.Exit();
                 } else {
-                    string[] skins = Directory.GetDirectories(appDir + "\\Skins");
+                    string[] skins = Directory.GetDirectories(appDir + "/Skins");
                     if(skins.Length > 0) {
-                        config.skin = skins[0].Substring(skins[0].LastIndexOf('\\') + 1);
+                        config.skin = Path.GetFileName(skins[0]);
                         message("Active skin: " + config.skin);
                     } else {
                         warning("No skins found!");
@@ -335,10 +335,10 @@ namespace PocketBar {
             // error leaves the list as far as it got.
             skinBox.Items.Clear();
             try {
-            string[] skins = Directory.GetDirectories(appDir + "\\Skins");
+            string[] skins = Directory.GetDirectories(appDir + "/Skins");
             for(int i = 0; i < skins.Length; i++) {
-                skinBox.Items.Add(skins[i].Substring(skins[i].LastIndexOf('\\') + 1));
-                if(skins[i].Substring(skins[i].LastIndexOf('\\') + 1).CompareTo(config.skin) == 0) {
+                skinBox.Items.Add(Path.GetFileName(skins[i]));
+                if(Path.GetFileName(skins[i]).CompareTo(config.skin) == 0) {
                     skinBox.SelectedIndex = i;
                 }
             }
@@ -540,12 +540,12 @@ namespace PocketBar {
                     // "AC/DC - Live" looks for "AC_DC - Live.jpg". Both branches below load the
                     // same file.
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
-                        if (File.Exists(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
+                        if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -606,12 +606,12 @@ namespace PocketBar {
                     progressBar.Value = (int)Math.Round(double.Parse(msg[3], CultureInfo.InvariantCulture), 0);
 
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
-                        if (File.Exists(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
+                        if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -670,12 +670,12 @@ namespace PocketBar {
                     progressBar.Value = (int)Math.Round(double.Parse(msg[3], CultureInfo.InvariantCulture), 0);
 
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
-                        if (File.Exists(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
+                        if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "\\albumArt\\" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -880,7 +880,7 @@ namespace PocketBar {
                         try {
                             config.ip = serverIP.Text;
                             config.port = serverPort.Value.ToString();
-                            config.serialize(appDir + "\\config.xml");
+                            config.serialize(appDir + "/config.xml");
                         } catch { }
                     } else {
                         status.Text = "Disconnected";
@@ -1364,7 +1364,7 @@ namespace PocketBar {
             }
             try {
                 config.skin = skinBox.SelectedItem.ToString();
-                config.serialize(appDir + "\\config.xml");
+                config.serialize(appDir + "/config.xml");
             } catch {}
             message("PocketBar must be restarted for the settings to take effect.");
         }
