@@ -398,6 +398,9 @@ namespace PocketBar {
             playlist.Items.Clear();
             playlists.Items.Clear();
             searchResults.Items.Clear();
+            // The marker and the highlight went with the rows.
+            activePlaylist = -1;
+            highlightedPlaylistItem = -1;
                     
             status.Text = "Disconnected";
             connectButton.Text = "Connect";

@@ -14,15 +14,30 @@ using Xunit;
 
 namespace PocketBar.Tests {
     /// <summary>
-    /// mainForm run as Program runs it, on a thread of its own, driven through its controls.
+    /// mainForm run as Program runs it, driven through its controls. Every form runs on one UI
+    /// thread, one after the other: Mono's X11 driver sends a thread's quit message to the first UI
+    /// thread once the form is gone, so a later thread's loop might never end.
     /// </summary>
     sealed class App : IDisposable {
         public static readonly string Dir = Path.GetDirectoryName(typeof(mainForm).Assembly.Location);
         public static readonly string ConfigPath = Path.Combine(Dir, "config.xml");
+        static readonly BlockingCollection<Action> runs = new BlockingCollection<Action>();
+
+        static App() {
+            Thread ui = new Thread(() => {
+                foreach (Action run in runs.GetConsumingEnumerable()) {
+                    run();
+                }
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
 
         public mainForm Form;
-        readonly Thread thread;
-        readonly ManualResetEvent created = new ManualResetEvent(false), loaded = new ManualResetEvent(false);
+        ApplicationContext context;
+        SynchronizationContext sync;
+        readonly ManualResetEvent created = new ManualResetEvent(false), loaded = new ManualResetEvent(false), exited = new ManualResetEvent(false);
 
         /// <summary>
         /// Starts the program; with config, over a valid config.xml in the Default skin, so that no
@@ -32,14 +47,14 @@ namespace PocketBar.Tests {
             if (config) {
                 File.WriteAllText(ConfigPath, "<PocketBar><version>1.0</version><ip /><port>3333</port><skin>Default</skin></PocketBar>");
             }
-            thread = new Thread(() => {
-                Form = new mainForm();
+            runs.Add(() => {
+                context = new ApplicationContext(Form = new mainForm());
+                sync = SynchronizationContext.Current;
                 Form.HandleCreated += (s, e) => created.Set();
                 Form.Load += (s, e) => loaded.Set();
-                Application.Run(Form);
+                Application.Run(context);
+                exited.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
             Assert.True(created.WaitOne(20000), "form not created");
             if (waitLoaded) {
                 WaitLoaded();
@@ -54,12 +69,16 @@ namespace PocketBar.Tests {
             return (T)typeof(mainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
+        /// <summary>
+        /// Runs action on the UI thread and waits for it. Mono's Invoke runs it on the caller's
+        /// thread until the form's handle is fully made, so the call is always posted.
+        /// </summary>
         public void Ui(Action action) {
-            Form.Invoke(action);
+            Form.EndInvoke(Form.BeginInvoke(action));
         }
 
         public T Ui<T>(Func<T> func) {
-            return (T)Form.Invoke(func);
+            return (T)Form.EndInvoke(Form.BeginInvoke(func));
         }
 
         /// <summary>
@@ -112,6 +131,7 @@ namespace PocketBar.Tests {
                     texts.Add(text);
                 }
             }
+            WaitFor(() => Application.OpenForms.Count == 1, "message boxes gone");
             return texts;
         }
 
@@ -128,14 +148,28 @@ namespace PocketBar.Tests {
             peer.Accept();
         }
 
-        public bool Alive {
-            get { return thread.IsAlive; }
+        /// <summary>
+        /// Waits until the form is gone and its loop ended. Mono may drop the quit message that
+        /// Application.Exit addresses to the disposed form; the loop is then ended from outside.
+        /// </summary>
+        public void WaitForExit() {
+            for (int i = 0; i < 100 && !Form.IsDisposed; i++) {
+                Thread.Sleep(100);
+            }
+            Assert.True(Form.IsDisposed, "form still open");
+            if (!exited.WaitOne(2000)) {
+                sync.Post(_ => {
+                    context.MainForm = null;
+                    Application.ExitThread();
+                }, null);
+            }
+            Assert.True(exited.WaitOne(10000), "still running");
         }
 
         public void Dispose() {
-            if (thread.IsAlive) {
+            if (!exited.WaitOne(0)) {
                 Post(() => Form.Close());
-                thread.Join(10000);
+                Assert.True(exited.WaitOne(10000), "not closed");
             }
         }
     }
@@ -145,16 +179,25 @@ namespace PocketBar.Tests {
     /// and sends the lines it is given.
     /// </summary>
     sealed class Peer : IDisposable {
-        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        static int nextPort = 4000 + new Random().Next(5000);
+        TcpListener listener;
         TcpClient client;
         readonly BlockingCollection<string> lines = new BlockingCollection<string>();
+        public readonly int Port;
 
+        /// <summary>
+        /// Listens on a free port that the Server Port box takes (1 to 9999).
+        /// </summary>
         public Peer() {
-            listener.Start();
-        }
-
-        public int Port {
-            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+            while (true) {
+                Port = nextPort++;
+                try {
+                    listener = new TcpListener(IPAddress.Loopback, Port);
+                    listener.Start();
+                    return;
+                } catch (SocketException) {
+                }
+            }
         }
 
         public void Accept() {
