@@ -132,7 +132,7 @@ namespace PocketBar {
                 if(Directory.Exists(appDir + "/Skins")) {
                     string[] skins = Directory.GetDirectories(appDir + "/Skins");
                     if(skins.Length > 0) {
-                        // The skin name is the folder name itself, so
+                        // The skin name is the last part of the folder path, so
                         // ".../Skins/Dark" gives "Dark".
                         config.skin = Path.GetFileName(skins[0]);
                         message("Active skin: " + config.skin);
