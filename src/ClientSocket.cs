@@ -124,12 +124,15 @@ namespace PocketBar {
 
         private void sendCallback(IAsyncResult result) {
             Socket s = (Socket)result.AsyncState;
+            int count;
             try {
-                raise(NotifyCommand.SentData, s.EndSend(result));
+                count = s.EndSend(result);
             } catch (Exception e) {
                 closed(s);
                 raise(NotifyCommand.Error, e);
+                return;
             }
+            raise(NotifyCommand.SentData, count);
         }
 
         public void Disconnect() {
