@@ -370,7 +370,7 @@ namespace PocketBar {
         /// </summary>
         private void socketNotifyCallback(NotifyCommand command, object data) {
             try {
-                lock (this) {
+                lock (client) {
                     socketNotifyCommand = command;
                     socketNotifyData = data;
 

@@ -221,6 +221,24 @@ namespace PocketBar.Tests {
         }
 
         /// <summary>
+        /// Sends line without pause, as a busy server does, until the peer is disposed or 30 s
+        /// have passed.
+        /// </summary>
+        public void Flood(string line) {
+            byte[] data = Encoding.UTF8.GetBytes(line + "\r\n");
+            Stream stream = client.GetStream();
+            new Thread(() => {
+                try {
+                    for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; ) {
+                        stream.Write(data, 0, data.Length);
+                    }
+                } catch (IOException) {
+                } catch (ObjectDisposedException) {
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
         /// Waits for the client to send line, passing over the polls sent meanwhile.
         /// </summary>
         public void Expect(string line, int ms = 5000) {

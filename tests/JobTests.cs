@@ -302,9 +302,15 @@ namespace PocketBar.Tests {
             }
         }
 
+        /// <summary>
+        /// Exit is taken while connected to a server that sends lines without pause.
+        /// </summary>
         [Fact]
         public void MenusSwitchViewsShowAboutAndExit() {
+            using (Peer peer = new Peer())
             using (App app = new App()) {
+                app.Connect(peer);
+                peer.Flood("333|Default");
                 app.Ui(() => app.Get<MenuItem>("menuItem1").PerformClick());
                 Assert.True(app.Ui(() => app.Get<TabControl>("tabs").Visible && !app.Get<Panel>("serverPanel").Visible));
                 app.Ui(() => app.Get<MenuItem>("toggleServer").PerformClick());
