@@ -541,14 +541,15 @@ namespace PocketBar {
                     // Album art is reloaded only when the "artist - album" pair changes. The file
                     // name is that pair with \ / : * ? " > < | replaced by "_", under albumArt, so
                     // "AC/DC - Live" looks for "AC_DC - Live.jpg". Both branches below load the
-                    // same file.
+                    // same file, shown as a 32-bit copy: Mono draws nothing for a 24-bit image set
+                    // after the start.
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -612,9 +613,9 @@ namespace PocketBar {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -676,9 +677,9 @@ namespace PocketBar {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
                             if (!vga) {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             } else {
-                                albumArt.Image = new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
                             }
                             albumArt.Show();
                             logoDark.Hide();

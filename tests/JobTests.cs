@@ -28,6 +28,17 @@ namespace PocketBar.Tests {
             app.WaitFor(() => app.Get<ListView>("playlist").Items.Count == 3 && app.Get<ListView>("playlist").Items[2].Text != "", "playlist rows");
         }
 
+        /// <summary>
+        /// The colour that the screen shows at the middle of control.
+        /// </summary>
+        static Color OnScreen(Control control) {
+            using (Bitmap shot = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(shot)) {
+                graphics.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, new Size(1, 1));
+                return shot.GetPixel(0, 0);
+            }
+        }
+
         static bool Highlighted(App app, int row) {
             ListView playlist = app.Get<ListView>("playlist");
             return playlist.Items[row].BackColor == playlist.ForeColor && playlist.Items[row].ForeColor == playlist.BackColor;
@@ -134,7 +145,9 @@ namespace PocketBar.Tests {
         public void PlayingShowsTheTrackFollowsItAndShowsArtOrLogo() {
             string art = Path.Combine(App.Dir, "albumArt");
             Directory.CreateDirectory(art);
-            using (Bitmap bitmap = new Bitmap(95, 95)) {
+            using (Bitmap bitmap = new Bitmap(95, 95))
+            using (Graphics graphics = Graphics.FromImage(bitmap)) {
+                graphics.Clear(Color.Red);
                 bitmap.Save(Path.Combine(art, "AC_DC - Live.jpg"), ImageFormat.Jpeg);
             }
             try {
@@ -147,6 +160,7 @@ namespace PocketBar.Tests {
                     TrackBar progress = app.Get<TrackBar>("progressBar");
                     Assert.Equal(new[] { 355, 84 }, app.Ui(() => new[] { progress.Maximum, progress.Value }));
                     Assert.True(app.Ui(() => app.Get<PictureBox>("logo").Visible && !app.Get<PictureBox>("logoDark").Visible));
+                    Assert.False(app.Ui(() => progress.Bounds.IntersectsWith(app.Get<Panel>("playbackControls").Bounds)));
                     Assert.False(peer.Sends("seek 84", 300));
                     peer.Expect("trackinfo", 2500);
 
@@ -158,6 +172,7 @@ namespace PocketBar.Tests {
 
                     peer.Send("111|0|1|10.0|292|||AC/DC|Live|1992|||Thunderstruck");
                     app.WaitFor(() => app.Get<PictureBox>("albumArt").Visible && !app.Get<PictureBox>("logo").Visible, "album art");
+                    app.WaitFor(() => OnScreen(app.Get<PictureBox>("albumArt")).R > 200 && OnScreen(app.Get<PictureBox>("albumArt")).G < 60, "album art drawn");
                 }
             } finally {
                 Directory.Delete(art, true);
