@@ -8,7 +8,17 @@ namespace PocketBar {
         /// </summary>
         [STAThread]
         static void Main() {
-            Application.Run(new mainForm());
+            Application.Run(createMainForm());
+        }
+
+        /// <summary>
+        /// The main form, at the top left corner of the working area, where the device puts it.
+        /// </summary>
+        static mainForm createMainForm() {
+            mainForm form = new mainForm();
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = Screen.PrimaryScreen.WorkingArea.Location;
+            return form;
         }
     }
 }

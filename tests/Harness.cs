@@ -14,7 +14,7 @@ using Xunit;
 
 namespace PocketBar.Tests {
     /// <summary>
-    /// mainForm run as Program runs it, driven through its controls. Every form runs on one UI
+    /// mainForm created and run as Program does, driven through its controls. Every form runs on one UI
     /// thread, one after the other: Mono's X11 driver sends a thread's quit message to the first UI
     /// thread once the form is gone, so a later thread's loop might never end.
     /// </summary>
@@ -48,7 +48,8 @@ namespace PocketBar.Tests {
                 File.WriteAllText(ConfigPath, "<PocketBar><version>1.0</version><ip /><port>3333</port><skin>Default</skin></PocketBar>");
             }
             runs.Add(() => {
-                context = new ApplicationContext(Form = new mainForm());
+                Form = (mainForm)typeof(mainForm).Assembly.GetType("PocketBar.Program").GetMethod("createMainForm", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                context = new ApplicationContext(Form);
                 sync = SynchronizationContext.Current;
                 Form.HandleCreated += (s, e) => created.Set();
                 Form.Load += (s, e) => loaded.Set();

@@ -31,6 +31,7 @@ namespace PocketBar.Tests {
                 Assert.Equal(float.Parse(skin.button.font.size), app.Ui(() => connect.Font.SizeInPoints));
                 Assert.Equal(Color.FromArgb(skin.text.color.red, skin.text.color.green, skin.text.color.blue).ToArgb(), app.Ui(() => app.Get<Label>("skinLabel").ForeColor.ToArgb()));
                 Assert.NotNull(app.Ui(() => app.Get<PictureBox>("logo").Image));
+                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Location, app.Ui(() => app.Form.Location));
             }
         }
     }
