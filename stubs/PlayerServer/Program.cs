@@ -1,7 +1,8 @@
 // Stand-in for the music player's control server, a host program that this machine lacks. It
-// speaks the protocol of shared/protocol.md, read off mainForm, and nothing more; every answer comes
-// from its own state: the playlists read at start, the current track, playing, paused or stopped,
-// the elapsed time by the clock, the volume, the order and the queue.
+// speaks the protocol that mainForm uses (processFoobarMessage, the *_Click handlers, the timers),
+// and nothing more; every answer comes from its own state: the playlists read at start, the
+// current track, playing, paused or stopped, the elapsed time by the clock, the volume, the order
+// and the queue.
 // Usage: mono PlayerServer.exe [port, 3333] [playlists file, playlists.txt beside the exe]
 using System;
 using System.Collections.Generic;
