@@ -14,9 +14,9 @@ using Xunit;
 
 namespace PocketBar.Tests {
     /// <summary>
-    /// mainForm created and run as Program does, driven through its controls. Every form runs on one UI
-    /// thread, one after the other: Mono's X11 driver sends a thread's quit message to the first UI
-    /// thread once the form is gone, so a later thread's loop might never end.
+    /// mainForm created and run as Program does, driven through its controls. Every form runs on
+    /// one UI thread, one after the other: Mono's X11 driver sends a thread's quit message to the
+    /// first UI thread once the form is gone, so a later thread's loop might never end.
     /// </summary>
     sealed class App : IDisposable {
         public static readonly string Dir = Path.GetDirectoryName(typeof(mainForm).Assembly.Location);
