@@ -172,7 +172,10 @@ namespace PocketBar.Tests {
 
                     peer.Send("111|0|1|10.0|292|||AC/DC|Live|1992|||Thunderstruck");
                     app.WaitFor(() => app.Get<PictureBox>("albumArt").Visible && !app.Get<PictureBox>("logo").Visible, "album art");
-                    app.WaitFor(() => OnScreen(app.Get<PictureBox>("albumArt")).R > 200 && OnScreen(app.Get<PictureBox>("albumArt")).G < 60, "album art drawn");
+                    app.WaitFor(() => {
+                        Color drawn = OnScreen(app.Get<PictureBox>("albumArt"));
+                        return drawn.R > 200 && drawn.G < 60;
+                    }, "album art drawn");
                 }
             } finally {
                 Directory.Delete(art, true);
