@@ -285,6 +285,7 @@ namespace PocketBar {
             this.playlist.View = System.Windows.Forms.View.Details;
             this.playlist.KeyUp += new System.Windows.Forms.KeyEventHandler(this.mainForm_KeyUp);
             this.playlist.KeyDown += new System.Windows.Forms.KeyEventHandler(this.mainForm_KeyDown);
+            this.playlist.VisibleChanged += new System.EventHandler(this.listView_VisibleChanged);
             // 
             // playlistHeader
             // 
@@ -815,6 +816,7 @@ namespace PocketBar {
             this.searchResults.Size = new System.Drawing.Size(236, 199);
             this.searchResults.TabIndex = 6;
             this.searchResults.View = System.Windows.Forms.View.Details;
+            this.searchResults.VisibleChanged += new System.EventHandler(this.listView_VisibleChanged);
             // 
             // searchResultsHeader
             // 

@@ -930,6 +930,19 @@ namespace PocketBar {
             }
         }
 
+        /// <summary>
+        /// Under Mono a Details list whose rows or header change while its tab is hidden draws no
+        /// header again until its HeaderStyle is set anew once it is shown.
+        /// </summary>
+        private void listView_VisibleChanged(object sender, EventArgs e) {
+            ListView list = (ListView)sender;
+            if (list.Visible) {
+                ColumnHeaderStyle style = list.HeaderStyle;
+                list.HeaderStyle = ColumnHeaderStyle.None;
+                list.HeaderStyle = style;
+            }
+        }
+
         private void prevButton_Click(object sender, EventArgs e) {
             client.SendString("prev");
         }

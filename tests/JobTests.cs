@@ -29,12 +29,12 @@ namespace PocketBar.Tests {
         }
 
         /// <summary>
-        /// The colour that the screen shows at the middle of control.
+        /// The colour that the screen shows at y in control, halfway across.
         /// </summary>
-        static Color OnScreen(Control control) {
+        static Color OnScreen(Control control, int y) {
             using (Bitmap shot = new Bitmap(1, 1))
             using (Graphics graphics = Graphics.FromImage(shot)) {
-                graphics.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, new Size(1, 1));
+                graphics.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, y)), Point.Empty, new Size(1, 1));
                 return shot.GetPixel(0, 0);
             }
         }
@@ -112,10 +112,22 @@ namespace PocketBar.Tests {
                 Assert.Equal(new[] { "Rock", "* Jazz" }, app.Ui(() => Items(playlists)));
                 Assert.Equal("* Jazz", app.Ui(() => playlist.Columns[0].Text));
 
-                app.Ui(() => playlists.SelectedIndex = 0);
+                // The Playlist tab shown, then a playlist chosen on the Playlists tab: when the tab
+                // is shown again, its header is drawn in the band at the list's top, not left in the
+                // list's back colour.
+                TabControl tabs = app.Get<TabControl>("tabs");
+                app.Ui(() => tabs.SelectedIndex = 2);
+                System.Threading.Thread.Sleep(500);
+                app.Ui(() => {
+                    tabs.SelectedIndex = 1;
+                    playlists.SelectedIndex = 0;
+                });
                 peer.Expect("list 0");
                 peer.Send("600|0|1", "601|0|1|292|||AC/DC|Live|1992|||Thunderstruck");
                 app.WaitFor(() => playlist.Columns[0].Text == "Rock" && playlist.Items.Count == 1 && playlist.Items[0].Text == "AC/DC - Live - Thunderstruck", "Rock's tracks");
+                app.Ui(() => tabs.SelectedIndex = 2);
+                System.Threading.Thread.Sleep(500);
+                Assert.True(app.Ui(() => OnScreen(playlist, 8).ToArgb() != playlist.BackColor.ToArgb()), "no header");
             }
         }
 
@@ -173,7 +185,8 @@ namespace PocketBar.Tests {
                     peer.Send("111|0|1|10.0|292|||AC/DC|Live|1992|||Thunderstruck");
                     app.WaitFor(() => app.Get<PictureBox>("albumArt").Visible && !app.Get<PictureBox>("logo").Visible, "album art");
                     app.WaitFor(() => {
-                        Color drawn = OnScreen(app.Get<PictureBox>("albumArt"));
+                        PictureBox albumArt = app.Get<PictureBox>("albumArt");
+                        Color drawn = OnScreen(albumArt, albumArt.Height / 2);
                         return drawn.R > 200 && drawn.G < 60;
                     }, "album art drawn");
                 }
