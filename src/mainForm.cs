@@ -750,6 +750,8 @@ namespace PocketBar {
                         break;
                     }
                     playlists.Items.Clear();
+                    // The marker went with the rows.
+                    activePlaylist = -1;
                     for (int i = 0; i < int.Parse(msg[1]); i++) {
                         playlists.Items.Add("");
                     }

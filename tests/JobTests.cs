@@ -398,7 +398,8 @@ namespace PocketBar.Tests {
 
         /// <summary>
         /// Disconnect and Connect again: the active playlist gets its marker again and the first
-        /// state line highlights a row of the new list.
+        /// state line highlights a row of the new list. The marker comes back too when the
+        /// playlists are listed anew.
         /// </summary>
         [Fact]
         public void MarkerAndHighlightComeBackAfterReconnect() {
@@ -413,6 +414,13 @@ namespace PocketBar.Tests {
                 Assert.Equal(new[] { "Rock", "* Jazz" }, app.Ui(() => Items(app.Get<ListBox>("playlists"))));
                 peer.Send("111|1|3|1.0|324|||Dave Brubeck|Time Out|1959|||Take Five");
                 app.WaitFor(() => Highlighted(app, 2) && !Highlighted(app, 1), "highlight on the new rows");
+
+                // Listed anew, the same playlist active and then another: each gets the marker and
+                // no other name is cut.
+                peer.Send("400|2", "401|0|Rock", "402|1|Blues");
+                app.WaitFor(() => string.Join(",", Items(app.Get<ListBox>("playlists"))) == "Rock,* Blues", "marker on the same one");
+                peer.Send("400|2", "402|0|Pop", "401|1|Blues");
+                app.WaitFor(() => string.Join(",", Items(app.Get<ListBox>("playlists"))) == "* Pop,Blues", "marker on another");
             }
         }
     }
