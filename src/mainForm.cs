@@ -381,7 +381,7 @@ namespace PocketBar {
 
         /// <summary>
         /// Puts the UI back into the disconnected state. infoTimer calls this every 5 s while not
-        /// connected.
+        /// connected and no connection attempt is pending.
         /// </summary>
         private void handleDisconnect() {
             lastLoadedAlbumArt = "";
@@ -1085,13 +1085,14 @@ namespace PocketBar {
         }
 
         /// <summary>
-        /// Runs every 5 s. While connected it polls the volume; otherwise it reapplies the
-        /// disconnected state, even before any connection has been made.
+        /// Runs every 5 s. While connected it polls the volume; otherwise, unless an attempt is
+        /// pending (Connect disabled), it reapplies the disconnected state, even before any
+        /// connection has been made.
         /// </summary>
         private void infoTimer_Tick(object sender, EventArgs e) {
             if (client.Connected) {
                 client.SendString("vol");
-            } else {
+            } else if (connectButton.Enabled) {
                 handleDisconnect();
             }
         }
