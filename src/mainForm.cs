@@ -862,7 +862,10 @@ namespace PocketBar {
                     string[] tempString = encoding.GetString((byte[])this.socketNotifyData, 0, ((byte[])this.socketNotifyData).Length).Split('\n');
                     for(int i = 0; i < tempString.Length; i++) {
                         tempString[i] = tempString[i].Replace("\r", "");
-                        processFoobarMessage((tempString[i]).Split('|'));
+                        // A line that throws is dropped alone; the lines after it are still read.
+                        try {
+                            processFoobarMessage((tempString[i]).Split('|'));
+                        } catch { }
                     }
                     break;
                 case NotifyCommand.Connected:
