@@ -1007,20 +1007,22 @@ namespace PocketBar {
             Rectangle singleTextArea = label.Bounds;
             singleTextArea.X = singleTextArea.X - target.Location.X;
             singleTextArea.Y = singleTextArea.Y - target.Location.Y;
+            SolidBrush brush = new SolidBrush(label.ForeColor);
 
             if (label.TextAlign == ContentAlignment.TopLeft) {
-                grx.DrawString(label.Text, label.Font, new SolidBrush(label.ForeColor), singleTextArea);
+                grx.DrawString(label.Text, label.Font, brush, singleTextArea);
             } else if (label.TextAlign == ContentAlignment.TopCenter) {
                 SizeF textSize = grx.MeasureString(label.Text, label.Font);
                 int x = singleTextArea.X + label.Width / 2 - (int)textSize.Width / 2;
                 Rectangle r = new Rectangle(x, singleTextArea.Top, (int)textSize.Width, (int)textSize.Height);
-                grx.DrawString(label.Text, label.Font, new SolidBrush(label.ForeColor), r);
+                grx.DrawString(label.Text, label.Font, brush, r);
             } else if (label.TextAlign == ContentAlignment.TopRight) {
                 SizeF textSize = grx.MeasureString(label.Text, label.Font);
                 int x = singleTextArea.Right - (int)textSize.Width;
                 Rectangle r = new Rectangle(x, singleTextArea.Top, (int)textSize.Width, (int)textSize.Height);
-                grx.DrawString(label.Text, label.Font, new SolidBrush(label.ForeColor), r);
+                grx.DrawString(label.Text, label.Font, brush, r);
             }
+            brush.Dispose();
         }
 
         private void invalidateBackground(object sender, System.EventArgs e) {
