@@ -466,6 +466,16 @@ namespace PocketBar {
         }
 
         /// <summary>
+        /// A 32-bit copy of the image at path, the file's own image disposed: Mono draws nothing
+        /// for a 24-bit image set after the start.
+        /// </summary>
+        private static Bitmap loadAlbumArt(string path) {
+            using (Bitmap art = new Bitmap(path)) {
+                return new Bitmap(art);
+            }
+        }
+
+        /// <summary>
         /// True when index is a valid zero-based position in a list of count items.
         /// </summary>
         private static bool isItemIndex(int index, int count) {
@@ -541,15 +551,19 @@ namespace PocketBar {
                     // Album art is reloaded only when the "artist - album" pair changes. The file
                     // name is that pair with \ / : * ? " > < | replaced by "_", under albumArt, so
                     // "AC/DC - Live" looks for "AC_DC - Live.jpg". Both branches below load the
-                    // same file, shown as a 32-bit copy: Mono draws nothing for a 24-bit image set
-                    // after the start.
+                    // same file, shown as a 32-bit copy (loadAlbumArt), and the art it replaces is
+                    // disposed.
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
+                            Image oldArt = albumArt.Image;
                             if (!vga) {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                            }
+                            if (oldArt != null) {
+                                oldArt.Dispose();
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -612,10 +626,14 @@ namespace PocketBar {
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
+                            Image oldArt = albumArt.Image;
                             if (!vga) {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                            }
+                            if (oldArt != null) {
+                                oldArt.Dispose();
                             }
                             albumArt.Show();
                             logoDark.Hide();
@@ -676,10 +694,14 @@ namespace PocketBar {
                     if (lastLoadedAlbumArt != msg[7] + " - " + msg[8]) {
                         if (File.Exists(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg")) {
                             lastLoadedAlbumArt = msg[7] + " - " + msg[8];
+                            Image oldArt = albumArt.Image;
                             if (!vga) {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
                             } else {
-                                albumArt.Image = new Bitmap(new Bitmap(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg"));
+                                albumArt.Image = loadAlbumArt(appDir + "/albumArt/" + Regex.Replace(msg[7] + " - " + msg[8], "\\\\|/|:|\\*|\\?|\"|>|<|\\|", "_") + ".jpg");
+                            }
+                            if (oldArt != null) {
+                                oldArt.Dispose();
                             }
                             albumArt.Show();
                             logoDark.Hide();
