@@ -6,7 +6,6 @@ using PocketBar.Config;
 using Microsoft.WindowsCE.Forms;
 using System.IO;
 using System.Globalization;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 
@@ -98,7 +97,7 @@ namespace PocketBar {
         /// </summary>
         private void mainForm_Load(object sender, EventArgs e) {
             // VGA screens use the "_vga" skin images and wider label spacing in mainForm_Resize.
-            vga = this.Width == 480 || this.Width == 640 ? true : false;
+            vga = this.Width == 480 || this.Width == 640;
 
             client.Notify += new ClientSocket.NotifyEventHandler(socketNotifyCallback);
             socketProcessCommand = new EventHandler(ProcessSocketCommand);
@@ -722,7 +721,7 @@ namespace PocketBar {
                     if (msg.Length < 2) {
                         break;
                     }
-                    int newVolume = (int)Math.Round(double.Parse(msg[1], System.Globalization.CultureInfo.InvariantCulture), 0);
+                    int newVolume = (int)Math.Round(double.Parse(msg[1], CultureInfo.InvariantCulture), 0);
                     // The flag is set only when the clamped value differs from the bar, because
                     // ValueChanged will not fire otherwise. Examples: -3.4 gives -3, 5 gives 0 and
                     // -120 gives -100.
@@ -878,15 +877,14 @@ namespace PocketBar {
                     connectButton.Enabled = true;
                     break;
                 case NotifyCommand.ReceivedData:
-                    Encoding encoding = Encoding.UTF8;
                     // Received bytes are decoded as UTF-8 and split into lines. '\r' is stripped
                     // below so both "\n" and "\r\n" endings parse.
-                    string[] tempString = encoding.GetString((byte[])this.socketNotifyData, 0, ((byte[])this.socketNotifyData).Length).Split('\n');
-                    for(int i = 0; i < tempString.Length; i++) {
-                        tempString[i] = tempString[i].Replace("\r", "");
+                    string[] lines = Encoding.UTF8.GetString((byte[])this.socketNotifyData).Split('\n');
+                    for(int i = 0; i < lines.Length; i++) {
+                        lines[i] = lines[i].Replace("\r", "");
                         // A line that throws is dropped alone; the lines after it are still read.
                         try {
-                            processFoobarMessage((tempString[i]).Split('|'));
+                            processFoobarMessage(lines[i].Split('|'));
                         } catch { }
                     }
                     break;
@@ -1024,8 +1022,6 @@ namespace PocketBar {
         /// label X 0, width 239 and text width 100, x = 0 + 119 - 50 = 69.
         /// </summary>
         private void DrawLabelOnPictureBox(Label label, PictureBox target, Graphics grx) {
-            Point offset = target.Location;
-
             Rectangle singleTextArea = label.Bounds;
             singleTextArea.X = singleTextArea.X - target.Location.X;
             singleTextArea.Y = singleTextArea.Y - target.Location.Y;
@@ -1173,8 +1169,7 @@ namespace PocketBar {
         /// art with labels below. The label gaps are larger on VGA.
         /// </summary>
         private void mainForm_Resize(object sender, EventArgs e) {
-            Rectangle r = Screen.PrimaryScreen.WorkingArea;
-            if (r.Width > Screen.PrimaryScreen.WorkingArea.Height) {
+            if (Screen.PrimaryScreen.WorkingArea.Width > Screen.PrimaryScreen.WorkingArea.Height) {
                 // landscape
                 logo.Left = 3;
                 logoDark.Left = 3;
@@ -1458,13 +1453,12 @@ namespace PocketBar {
         }
 
         private void button2_Click(object sender, EventArgs e) {
-            String maximum, value, checkTime;
+            String maximum, value;
             if (progressBar.Maximum < 2) {
-                checkTime = "1000";
+                maximum = "1000";
             } else {
-                checkTime = progressBar.Maximum.ToString();
+                maximum = progressBar.Maximum.ToString();
             }
-            maximum = checkTime;
             value = (progressBar.Maximum / 2).ToString();
             if (int.Parse(maximum) < progressBar.Value) {
                 updatingProgress = true;
