@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PocketBar.Tests {
     /// <summary>
-    /// Job 1: the start reads or rebuilds config.xml and applies the skin.
+    /// The start reads or rebuilds config.xml and applies the skin.
     /// </summary>
     public class StartTests {
         [Fact]

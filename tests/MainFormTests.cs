@@ -7,9 +7,9 @@ using Xunit;
 
 namespace PocketBar.Tests {
     /// <summary>
-    /// Jobs 2 to 13, through mainForm connected to a peer that plays the server's side.
+    /// mainForm connected to a peer that plays the server's side.
     /// </summary>
-    public class JobTests {
+    public class MainFormTests {
         const string jazz2 = "602|1|2|337|||Miles Davis|Kind of Blue|1959|||Blue in Green";
 
         static string[] Items(ListBox list) {
